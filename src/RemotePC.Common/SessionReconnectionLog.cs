@@ -1,0 +1,7 @@
+namespace RemotePC.Common
+{
+    // Sent inside LogEndTimeInput as "rpcSessionReconnectionLog".
+    public class SessionReconnectionLog
+    {
+    }
+}
