@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using RemotePC.Common;
 using System.Text;
 
 namespace RemotePCSuite.Model
